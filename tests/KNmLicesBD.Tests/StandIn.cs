@@ -10,7 +10,7 @@ using System.Threading.Tasks;
 namespace KNmLicesBD.Tests
 {
     /// <summary>
-    /// Runs the stand-in application server (stubs/AppServer, built with the solution) under mono
+    /// Runs the stand-in application server (stubs/AppServer, built before the tests) under mono
     /// on a free loopback port, and keeps the lines it prints.
     /// </summary>
     public sealed class StandIn : IDisposable
