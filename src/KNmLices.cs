@@ -67,10 +67,10 @@ namespace KNmLicesBD
  
 
         /// <summary>
-        /// After a CommunicationException or TimeoutException, this reconnects, logs in again and
-        /// repeats the call once. ErrorCount and OwnerData are taken from the retried call. A null
-        /// result goes back as DBNull so the COM caller gets a variant it can test, not an empty
-        /// reference.
+        /// After a CommunicationException or TimeoutException, this reconnects and logs in again,
+        /// but does not repeat the call, since the updates may already have been applied: the
+        /// caller gets Message. A null result goes back as DBNull so the COM caller gets a variant
+        /// it can test, not an empty reference.
         /// </summary>
         public object AS_ApplyUpdates(string ProviderName, object Delta, int MaxErrors, out int ErrorCount, ref object OwnerData)
         {
@@ -87,28 +87,18 @@ namespace KNmLicesBD
             {
                 throw new COMException(ex.Message);
             }
-            catch (System.ServiceModel.CommunicationException)
+            catch (System.ServiceModel.CommunicationException ex)
             {
                 // InicializaServer replaces com with a new channel and logs in with the data from
                 // the last ProgramLogin. If it throws, that exception escapes from this catch
                 // block without being wrapped.
                 InicializaServer();
-                object value = com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
-
-                if (value == null)
-                    return DBNull.Value;
-                else
-                    return value;
+                throw new COMException(ex.GetType().FullName + Message);
             }
-            catch (TimeoutException)
+            catch (TimeoutException ex)
             {
                 InicializaServer();
-                object value = com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
-
-                if (value == null)
-                    return DBNull.Value;
-                else
-                    return value;
+                throw new COMException(ex.GetType().FullName + Message);
             }
             catch (Exception ex)
             {
@@ -541,8 +531,8 @@ namespace KNmLicesBD
              }
          }
         /// <summary>
-        /// After a communication error or timeout, this logs in again and runs the SQL once more.
-        /// The same statement may then run on the server twice if the first attempt reached it.
+        /// After a communication error or timeout, this logs in again but does not run the SQL once
+        /// more, since the first attempt may have reached the server: the caller gets Message.
         /// </summary>
         public  int EjecutarSQL(object pDataIN, out object pDataOUT, out string pStError)
         {
@@ -560,23 +550,15 @@ namespace KNmLicesBD
             {
                 throw new COMException(ex.Message);
             }
-            catch (System.ServiceModel.CommunicationException)
+            catch (System.ServiceModel.CommunicationException ex)
             {
                 InicializaServer();
-                object[] pArrData = (object[])pDataIN;
-                object[] dataOUT;
-                int value = com.EjecutarSQL(pArrData, out dataOUT, out pStError);
-                pDataOUT = dataOUT;
-                return value;
+                throw new COMException(ex.GetType().FullName + "  " + Message);
             }
-            catch (TimeoutException)
+            catch (TimeoutException ex)
             {
                 InicializaServer();
-                object[] pArrData = (object[])pDataIN;
-                object[] dataOUT;
-                int value = com.EjecutarSQL(pArrData, out dataOUT, out pStError);
-                pDataOUT = dataOUT;
-                return value;
+                throw new COMException(ex.GetType().FullName + "  " + Message);
             }
             catch (Exception ex)
             {

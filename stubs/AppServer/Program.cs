@@ -181,7 +181,8 @@ namespace AppServer
 
     /// <summary>
     /// Mono's host sends a fault without RelatesTo, and the client then never matches it to its
-    /// request. This builds the fault message itself and relates it to the request.
+    /// request. This builds the fault message itself and relates it to the request. It also lets
+    /// the endpoints take messages sent to another host:port, such as a relay in front of them.
     /// </summary>
     class RelatedFaults : IServiceBehavior, IErrorHandler
     {
@@ -200,7 +201,11 @@ namespace AppServer
         public void ApplyDispatchBehavior(ServiceDescription serviceDescription, ServiceHostBase serviceHostBase)
         {
             foreach (ChannelDispatcher dispatcher in serviceHostBase.ChannelDispatchers)
+            {
                 dispatcher.ErrorHandlers.Add(this);
+                foreach (EndpointDispatcher endpoint in dispatcher.Endpoints)
+                    endpoint.AddressFilter = new MatchAllMessageFilter();
+            }
         }
 
         public void AddBindingParameters(ServiceDescription serviceDescription, ServiceHostBase serviceHostBase, Collection<ServiceEndpoint> endpoints, BindingParameterCollection bindingParameters)

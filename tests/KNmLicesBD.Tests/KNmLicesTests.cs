@@ -15,10 +15,10 @@ namespace KNmLicesBD.Tests
             this.server = server;
         }
 
-        static KNmLices LoggedIn(StandIn server)
+        static KNmLices LoggedIn(string address)
         {
             KNmLices lices = new KNmLices();
-            lices.Set_Appserver(server.Address, StandIn.Name);
+            lices.Set_Appserver(address, StandIn.Name);
             object dataOut;
             string error;
             Assert.Equal(0, lices.ProgramLogin(new object[] { "ana" }, out dataOut, out error));
@@ -53,14 +53,14 @@ namespace KNmLicesBD.Tests
         [Fact]
         public void BuscarFechaServidor_AnswersTheServerClock()
         {
-            using (KNmLices lices = LoggedIn(server))
+            using (KNmLices lices = LoggedIn(server.Address))
                 Assert.InRange(lices.BuscarFechaServidor(), DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1));
         }
 
         [Fact]
         public void Generic_SendsDBNullAsOneEmptyString()
         {
-            using (KNmLices lices = LoggedIn(server))
+            using (KNmLices lices = LoggedIn(server.Address))
             {
                 object dataOut;
                 Assert.Equal(1, lices.Generic(DBNull.Value, out dataOut));
@@ -71,7 +71,7 @@ namespace KNmLicesBD.Tests
         [Fact]
         public void EjecutarSQL_RunsAndTurnsAFaultIntoACOMException()
         {
-            using (KNmLices lices = LoggedIn(server))
+            using (KNmLices lices = LoggedIn(server.Address))
             {
                 object dataOut;
                 string error;
@@ -80,12 +80,22 @@ namespace KNmLicesBD.Tests
                 COMException fault = Assert.Throws<COMException>(() => lices.EjecutarSQL(new object[] { "" }, out dataOut, out error));
                 Assert.Equal("EjecutarSQL: the statement is empty", fault.Message);
             }
+            using (Relay relay = new Relay(server.Port))
+            using (KNmLices lices = LoggedIn(relay.Address))
+            {
+                object dataOut;
+                string error;
+                relay.DropAnswer = true;
+                Assert.Throws<COMException>(() => lices.EjecutarSQL(new object[] { "insert into ausencias values (:id)", 8 }, out dataOut, out error));
+                Assert.True(server.Printed("EjecutarSQL {insert into ausencias values (:id), 8}"));
+                Assert.Equal(1, lices.EjecutarSQL(new object[] { "select 1" }, out dataOut, out error));
+            }
         }
 
         [Fact]
         public void Processes_ForwardTheirData()
         {
-            using (KNmLices lices = LoggedIn(server))
+            using (KNmLices lices = LoggedIn(server.Address))
             {
                 object dataOut;
                 string error;
@@ -104,7 +114,7 @@ namespace KNmLicesBD.Tests
         [Fact]
         public void ExecRemoteFunction_SendsTheFunctionAndItsData()
         {
-            using (KNmLices lices = LoggedIn(server))
+            using (KNmLices lices = LoggedIn(server.Address))
             {
                 object dataOut;
                 string error;
@@ -116,7 +126,7 @@ namespace KNmLicesBD.Tests
         [Fact]
         public void BuscarPathProgramaArreglo_SendsTheProgramsAndTheUser()
         {
-            using (KNmLices lices = LoggedIn(server))
+            using (KNmLices lices = LoggedIn(server.Address))
             {
                 object dataOut;
                 lices.BuscarPathProgramaArreglo(new object[] { "NM001" }, "p", "A", "ana", out dataOut);
@@ -127,7 +137,7 @@ namespace KNmLicesBD.Tests
         [Fact]
         public void ActualizarSalidasAsignaEmpresaAndGenerarRMT_ReachTheServer()
         {
-            using (KNmLices lices = LoggedIn(server))
+            using (KNmLices lices = LoggedIn(server.Address))
             {
                 lices.ActualizarSalidas("NM001");
                 Assert.True(server.Printed("ActualizarSalidas {NM001}"));
@@ -140,7 +150,7 @@ namespace KNmLicesBD.Tests
         [Fact]
         public void ProviderCalls_ForwardToTheServer()
         {
-            using (KNmLices lices = LoggedIn(server))
+            using (KNmLices lices = LoggedIn(server.Address))
             {
                 Assert.Equal(StandIn.Name, lices.AS_GetProviderNames());
                 object ownerData = null;
@@ -174,15 +184,24 @@ namespace KNmLicesBD.Tests
                 lices.AS_Execute("Empleados", "update", ref executeParams, ref ownerData);
                 Assert.Equal("Empleados update", ownerData);
             }
+            using (Relay relay = new Relay(server.Port))
+            using (KNmLices lices = LoggedIn(relay.Address))
+            {
+                int errorCount;
+                object ownerData = null;
+                relay.DropAnswer = true;
+                Assert.Throws<COMException>(() => lices.AS_ApplyUpdates("Ausencias", new byte[] { 8 }, 0, out errorCount, ref ownerData));
+                Assert.True(server.Printed("AS_ApplyUpdates {Ausencias, System.Byte[], 0, }"));
+            }
         }
 
         [Fact]
         public void AfterTheServerRestarts_AS_GetRecordsLogsInAgainAndRetries()
         {
             using (StandIn own = new StandIn())
-            using (KNmLices lices = LoggedIn(own))
+            using (KNmLices lices = LoggedIn(own.Address))
             {
-                KNmLices other = LoggedIn(own);
+                KNmLices other = LoggedIn(own.Address);
                 own.Stop();
                 COMException lost = Assert.Throws<COMException>(() => other.BuscarFechaServidor());
                 Assert.Contains("El tiempo de inactividad ha sido superado", lost.Message);
@@ -197,7 +216,7 @@ namespace KNmLicesBD.Tests
         [Fact]
         public void Dispose_ClosesTheChannel()
         {
-            KNmLices lices = LoggedIn(server);
+            KNmLices lices = LoggedIn(server.Address);
             lices.Dispose();
             COMException closed = Assert.Throws<COMException>(() => lices.BuscarFechaServidor());
             Assert.Contains("ObjectDisposedException", closed.Message);
