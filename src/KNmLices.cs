@@ -40,9 +40,9 @@ namespace KNmLicesBD
         private void InicializaServer()
         {
             this.Set_Appserver(g_valueA, g_valueB);
-            // If the login itself hits a communication error or timeout, ProgramLogin returns 0,
-            // so this check passes and the retried call runs on the new channel anyway.
-            if (this.ProgramLogin(g_data_in, out g_data_out, out g_Txterror) == 1)
+            // If the login itself hits a communication error or timeout, ProgramLogin returns 0
+            // with the integer 0 as its data and the error text, so that is refused too.
+            if (this.ProgramLogin(g_data_in, out g_data_out, out g_Txterror) == 1 || g_data_out is int)
             {
                 throw new COMException(g_Txterror);
             }
