@@ -15,7 +15,7 @@ namespace KNmLicesBD
 
         /// <summary>
         /// Every call goes through this field. Each reconnect replaces it with a new channel, and
-        /// the old channel is not closed here.
+        /// Set_Appserver aborts the old one.
         /// </summary>
         KNmLicesBD.ServiceReference.IKNmLicesWCF com;
         
@@ -58,6 +58,8 @@ namespace KNmLicesBD
             g_valueA = valueA;
             g_valueB = valueB;
 
+            if (com != null)
+                ((IClientChannel)com).Abort();
             com = new KactusDiscovery.ServiceWrapper<KNmLicesBD.ServiceReference.IKNmLicesWCF>(valueA, valueB).Channel;
         }
 
