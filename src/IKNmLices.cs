@@ -15,7 +15,7 @@ namespace KNmLicesBD
         /// This must be called first on each instance. It creates the service channel that every
         /// other member uses.
         /// </summary>
-        void Set_Appserver(string  valueA,string valueB);
+        void Set_Appserver(string hostAndPort, string serviceName);
 
         int  ProgramLogin(object p_data_in, out  object p_data_out, out  string p_txtError);
 

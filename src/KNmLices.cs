@@ -26,8 +26,8 @@ namespace KNmLicesBD
          object g_data_in;
          object g_data_out;
          string g_Txterror;
-         string g_valueA;
-         string g_valueB;
+         string g_hostAndPort;
+         string g_serviceName;
         public KNmLices()
         {
         }
@@ -39,7 +39,7 @@ namespace KNmLicesBD
         /// </summary>
         private void InicializaServer()
         {
-            this.Set_Appserver(g_valueA, g_valueB);
+            this.Set_Appserver(g_hostAndPort, g_serviceName);
             // If the login itself hits a communication error or timeout, ProgramLogin returns 0
             // with the integer 0 as its data and the error text, so that is refused too.
             if (this.ProgramLogin(g_data_in, out g_data_out, out g_Txterror) == 1 || g_data_out is int)
@@ -53,14 +53,14 @@ namespace KNmLicesBD
         /// This must run before any other member, because com stays null until it does. It also
         /// records both values so InicializaServer can reconnect with them.
         /// </summary>
-        public void Set_Appserver(string valueA, string valueB)
+        public void Set_Appserver(string hostAndPort, string serviceName)
         {
-            g_valueA = valueA;
-            g_valueB = valueB;
+            g_hostAndPort = hostAndPort;
+            g_serviceName = serviceName;
 
             if (com != null)
                 ((IClientChannel)com).Abort();
-            com = new KactusDiscovery.ServiceWrapper<KNmLicesBD.ServiceReference.IKNmLicesWCF>(valueA, valueB).Channel;
+            com = new KactusDiscovery.ServiceWrapper<KNmLicesBD.ServiceReference.IKNmLicesWCF>(hostAndPort, serviceName).Channel;
         }
 
         private void OnChannelFaulted(object sender, EventArgs e)
