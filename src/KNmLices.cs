@@ -179,20 +179,20 @@ namespace KNmLicesBD
         public object AS_DataRequest(string ProviderName, object Data)
         {
 
-            object[] data1;
+            object[] pArrData;
             if (!(Data is System.DBNull))
             {
-                data1 = (object[])Data;
+                pArrData = (object[])Data;
             }
             else
             {
-                data1 = new object[1];
-                data1[0] = "";
+                pArrData = new object[1];
+                pArrData[0] = "";
             }
 
             try
             {
-                return com.AS_DataRequest(ProviderName, data1);
+                return com.AS_DataRequest(ProviderName, pArrData);
             }
             catch (System.ServiceModel.FaultException ex)
             {
@@ -201,7 +201,7 @@ namespace KNmLicesBD
             catch (System.ServiceModel.CommunicationException)
             {
                 InicializaServer();
-                return com.AS_DataRequest(ProviderName, data1);
+                return com.AS_DataRequest(ProviderName, pArrData);
             }
             catch (TimeoutException ex)
             {
