@@ -120,14 +120,13 @@ namespace KNmLicesBD
                 CommandText = "";
 
             // DBNull becomes an empty string here, so it falls into the else branch below and is
-            // sent as a one-element array holding "". After this line the DBNull test on line 101
-            // can never be true.
+            // sent as a one-element array holding "".
             if (Params is System.DBNull)
                 Params = "";
 
             object[] objPar;
             
-            if ((Params is object[]) && !(Params is System.DBNull))
+            if (Params is object[])
             {
                 objPar = (object[])Params;
             }
