@@ -484,8 +484,7 @@ namespace KNmLicesBD
 
                 object[] pArrData = (object[])pDataIN;
 
-                int value = com.GenerarRMT(pArrData);
-                return value;
+                return com.GenerarRMT(pArrData);
             }
             catch (System.ServiceModel.FaultException ex)
             {
